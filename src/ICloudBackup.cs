@@ -1,0 +1,8 @@
+namespace ObreVik
+{
+	public interface ICloudBackup
+	{
+		void ResetNoBackupFlag(string aPath);
+		void SetNoBackupFlag(string aPath);
+	}
+}
