@@ -39,6 +39,17 @@ namespace ObreVik
 	}
 
 	/// <summary>
+	/// Marks an attribute whose targets are considered used implicitly, as if marked with <see cref="UsedImplicitlyAttribute"/>
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = true)]
+	public sealed class MeansImplicitUseAttribute : Attribute
+	{
+		public MeansImplicitUseAttribute()
+		{
+		}
+	}
+
+	/// <summary>
 	/// Specify what is considered to be used implicitly when marked with <see cref="MeansImplicitUseAttribute"/> or <see cref="UsedImplicitlyAttribute"/>
 	/// </summary>
 	[Flags]

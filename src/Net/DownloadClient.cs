@@ -80,12 +80,11 @@ namespace ObreVik.Net
 			{
 				return;
 			}
-			// After Dispose, m_Client is still non-null, so the download methods still call into
-			// the disposed WebClient.
 			m_Client.Dispose();
 			m_Client.DownloadFileCompleted -= OnDownloadFileCompleted;
 			m_Client.DownloadProgressChanged -= OnDownloadProgressChanged;
 			m_Client.DownloadDataCompleted -= OnDownloadDataCompleted;
+			m_Client = null;
 		}
 
 		private void OnDownloadFileCompleted(object aSender, AsyncCompletedEventArgs aEvent)
@@ -112,9 +111,9 @@ namespace ObreVik.Net
 		{
 			if (DownloadDataCompleted != null)
 			{
-				// On an error or a cancel, Result is not read here. The WebClient getter may
-				// throw, so handlers receive that failure.
-				DownloadDataCompleted(aEvent.Result, aEvent.Error, aEvent.Cancelled);
+				// On an error or a cancel, Result is not read here, as its getter throws then.
+				// Handlers receive null data with the error and the cancelled flag.
+				DownloadDataCompleted(aEvent.Error != null || aEvent.Cancelled ? null : aEvent.Result, aEvent.Error, aEvent.Cancelled);
 			}
 		}
 	}
