@@ -85,11 +85,5 @@ namespace ObreVik.Tests
 			Thread.Sleep(500);
 			Assert.False(File.Exists(_Target));
 		}
-
-		[Fact]
-		public void GetUserName_AnswersTheAccountName()
-		{
-			Assert.Equal(Environment.UserName, NetworkingUtils.GetUserName());
-		}
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Threading;
+using ObreVik.Net;
 using ObreVik.Text;
 using ObreVik.Threading;
 using Xunit;
@@ -10,6 +11,12 @@ namespace ObreVik.Tests
 {
 	public class UtilsTests
 	{
+		[Fact]
+		public void GetUserName_AnswersTheAccountName()
+		{
+			Assert.Equal(Environment.UserName, NetworkingUtils.GetUserName());
+		}
+
 		[Fact]
 		public void CreateRegex_MatchesWithACompiledRegex()
 		{
