@@ -64,11 +64,6 @@ namespace ObreVik
 
 		public static Type FindFirstMatchingType(Assembly aAssembly, Predicate<Type> aTypeValidator)
 		{
-			Type[] _AssemblyTypes;
-			Exception[] _LoaderExceptions;
-			// The result is not used, because AvailableTypes loads the types again. An assembly
-			// that throws is scanned twice.
-			SafeGetTypes(aAssembly, out _AssemblyTypes, out _LoaderExceptions);
 			foreach (TypeItem _Item in AvailableTypes(aAssembly))
 			{
 				// Failed types yield a null type, so the null check comes before the validator
